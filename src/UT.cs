@@ -164,9 +164,8 @@ public class UT : MonoBehaviour
 	
 	public static float AninFrame (float Frames , float fps)
 	{
-		// Advances fps/Frames frames per second and wraps: Frames 4, fps 8 at t 3.2 gives 6.4 % 4
-		// = 2.4.
-		return ((fps/Frames)*Time.time)%Frames;
+		// Advances fps frames per second and wraps: Frames 4, fps 8 at t 3.2 gives 25.6 % 4 = 1.6.
+		return (fps*Time.time)%Frames;
 	}
 	
 	public static Material AnimeLoop (Material[] FrameMaterial ,float fps)
@@ -225,11 +224,9 @@ public class UT : MonoBehaviour
 		// A single fade object is shared and found by name on every call.
 		GameObject g= GameObject.Find("ScreenFadeGameObject");
 		if(g==null)	{
-			// The first call only creates the object; texture, size and colour apply from the next
-			// call on.
 			g= new GameObject("ScreenFadeGameObject");
 			g.gameObject.AddComponent("GUITexture");
-			} else {
+			}
 				if(g.guiTexture.texture==null)
 					{
 					Texture2D texture = null;
@@ -243,7 +240,7 @@ public class UT : MonoBehaviour
 					}
 				g.guiTexture.pixelInset =new Rect(0 ,0 , Screen.width , Screen.height) ;
 				// F replaces C.a as the alpha.
-				g.guiTexture.color = new Color(C.r ,C.g, C.b, F);}
+				g.guiTexture.color = new Color(C.r ,C.g, C.b, F);
 		
 		
 	}
