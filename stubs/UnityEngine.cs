@@ -155,9 +155,9 @@ public class Sprite : Object { }
 public class Material : Object { }
 public class Texture : Object { }
 public class Texture2D : Texture {
-	public int width, height;
+	int width;
 	Color[] pixels;
-	public Texture2D (int width, int height) { this.width = width; this.height = height; pixels = new Color[width * height]; }
+	public Texture2D (int width, int height) { this.width = width; pixels = new Color[width * height]; }
 	public void SetPixel (int x, int y, Color c) { pixels[y * width + x] = c; }
 	public Color GetPixel (int x, int y) { return pixels[y * width + x]; }
 	public void Apply () { }

@@ -107,8 +107,9 @@ public class GameTests : EngineTest {
 	[Fact]
 	public void ARightShotRemovesTheBeetleAndScoresSpWithAPopUpThatFades () {
 		Play();
-		GameObject beetle = Shoot(colour => "SAPO " + colour).beetle;
+		var (beetle, frog) = Shoot(colour => "SAPO " + colour);
 		Assert.DoesNotContain(beetle, Engine.scene);
+		Assert.InRange(Time.time - GameObject.Find(frog).GetComponent<Sapo>().LifeTime, 0, 0.2f);
 		Assert.Equal(6, Game.Scorre);
 		Assert.Equal("6", One<Game>().ScorreT.text);
 		Assert.Equal("+ 6", GameObject.Find("ADS(Clone)").guiText.text);
