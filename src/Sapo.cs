@@ -51,8 +51,8 @@ public class Sapo : MonoBehaviour {
 			if(!Game.tuto)
 			{
 				// Frame is (Length-1)*elapsed/life: 11 sprites, 30 of 100 s gives frame 3; past
-				// the end stays on the last one.
-				if(Mathf.FloorToInt(((Bar.Length-1))*((Time.time-LifeTime)/NTotalLife))<=Bar.Length-1){
+				// the end, or no life left once sp is 0, stays on the last one.
+				if(NTotalLife>0&&Mathf.FloorToInt(((Bar.Length-1))*((Time.time-LifeTime)/NTotalLife))<=Bar.Length-1){
 				Life.GetComponent<SpriteRenderer>().sprite =Bar[Mathf.FloorToInt(((Bar.Length-1))*((Time.time-LifeTime)/NTotalLife))];
 			}else{Life.GetComponent<SpriteRenderer>().sprite =Bar[Bar.Length-1];}
 			}else{Life.GetComponent<SpriteRenderer>().sprite =Bar[Mathf.FloorToInt(TutoLife)];

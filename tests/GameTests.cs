@@ -168,6 +168,7 @@ public class GameTests : EngineTest {
 		Run("wait 2");
 		Assert.NotNull(GameObject.Find("OGO"));
 		Assert.Equal(1, Lines("PlayGameServices.submitScore YOUR_TIMED_LEADERBOARD_ID 0"));
+		Assert.DoesNotContain("Exception in SAPO", log.ToString());
 	}
 
 	[Fact]
