@@ -200,13 +200,11 @@ public class UT : MonoBehaviour
 		// Encoding.Default depends on the platform, so non-ASCII input may hash differently
 		// between systems.
 		byte[] hash = System.Security.Cryptography.MD5.Create().ComputeHash(Encoding.Default.GetBytes(input));
-		System.Text.StringBuilder builder = new System.Text.StringBuilder();
-		int length = (int) hash.Length;
-		for (int index = 0; index < length; index++)
+		StringBuilder builder = new StringBuilder();
+		for (int index = 0; index < hash.Length; index++)
 		{
-			byte value = hash[index];
 			// "x2" gives two lowercase hex digits per byte, 32 characters for the 16-byte hash.
-			builder.Append(value.ToString("x2"));
+			builder.Append(hash[index].ToString("x2"));
 		}
 		return builder.ToString();
 	}
@@ -229,9 +227,8 @@ public class UT : MonoBehaviour
 			}
 				if(g.guiTexture.texture==null)
 					{
-					Texture2D texture = null;
 					// A 1x1 white texture makes the tint colour alone decide the fade's look.
-					texture = new Texture2D(1, 1);
+					Texture2D texture = new Texture2D(1, 1);
 					texture.SetPixel(0,0, Color.white);
 
 						texture.Apply();
