@@ -120,8 +120,8 @@ public class UT : MonoBehaviour
 			                                    ,(Screen.height*G.guiTexture.pixelInset.height)/size.y);
 		}
 		
-		GUIText[] TExt = Resources.FindObjectsOfTypeAll(typeof(GUIText)) as GUIText[];
-		foreach(GUIText T in TExt)
+		GUIText[] Texts = Resources.FindObjectsOfTypeAll(typeof(GUIText)) as GUIText[];
+		foreach(GUIText T in Texts)
 		{
 			T.pixelOffset = new Vector2((Screen.width*T.guiText.pixelOffset.x)/size.x,(Screen.height*T.guiText.pixelOffset.y)/size.y);
 			// Font size follows the shorter side: in portrait at 640 wide, size 16 laid out for
